@@ -27,6 +27,25 @@ namespace ImageProcess
             return ProcessColor(source, (int)addChange.R, (int)addChange.G, (int)addChange.B);
         }
 
+        public static unsafe Bitmap ProcessColor(Bitmap source, int addRed, int addGreen, int addBlue)
+        {
+            sourceBitmap = new Bitmap(source);
+            sourceBitmapData = getBitmapData(sourceBitmap, ref sourceWidth);
+            sourcepBase = (byte*)sourceBitmapData.Scan0.ToPointer();
+            for (int y = 0; y < sourceBitmap.Height; y++)
+            {
+                PixelData* pixel = (PixelData*)(sourcepBase + y * sourceWidth);
+                for (int x = 0; x < sourceBitmap.Width; x++, pixel++)
+                {
+                    pixel->red = (byte)Math.Max(0, Math.Min(255, pixel->red + addRed));
+                    pixel->green = (byte)Math.Max(0, Math.Min(255, pixel->green + addGreen));
+                    pixel->blue = (byte)Math.Max(0, Math.Min(255, pixel->blue + addBlue));
+                }
+            }
+            sourceBitmap.UnlockBits(sourceBitmapData);
+            return sourceBitmap;
+        }
+
         private static unsafe BitmapData getBitmapData(Bitmap bitmap, ref int width)
         {
             Rectangle Rect = new Rectangle(0, 0, bitmap.Width, bitmap.Height);
