@@ -24,7 +24,7 @@ namespace ImageProcess
 
         public static Bitmap ProcessColor(Bitmap source, Color addChange)
         {
-            return ProcessColor(source, (int)addChange.R, (int)addChange.G, (int)addChange.B);
+            return ProcessColor(source, addChange.R, addChange.G, addChange.B);
         }
 
         public static unsafe Bitmap ProcessColor(Bitmap source, int addRed, int addGreen, int addBlue)
